@@ -78,6 +78,22 @@ public class InGameController : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
+		// A ride ends once: on the out-of-fuel panel when camer emptied the tank, else on the
+		// driver-down panel.
+		if(Motorcycle_Controller.crashed && !isPopup)
+		{
+			isPopup = true;
+			isOutOfFuel = !camer.SharedInstance.isPetrolFull;
+			isDriverDown = !isOutOfFuel;
+			levelFail_OutOfFuel.SetActive(isOutOfFuel);
+			levelFail_DriverDown.SetActive(isDriverDown);
+
+			if(GameManager.SharedInstance.isMusicPause == false)
+				SoundManager.playReplaceSound(SOUND_CLIP.INGAME_BG, SOUND_CLIP.LEVEL_FAIL, 0.5f);
+
+			RequestToLoadAds();
+		}
+
 		// On passing a theme's target, previous takes the old level number and the level goes up
 		// by one, so the two then differ by one. ThemeDistance must hold an entry for every level
 		// number reached, since it is indexed directly. These checks read meters from the previous
