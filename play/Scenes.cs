@@ -48,7 +48,8 @@ public static class Scenes
 		T script = Obj(name).AddComponent<T>();
 		foreach ((string texture, float x, float y, float width, float height) in textures) {
 			GUITexture made = Tex(texture, x, y, width, height, script.transform);
-			if (typeof(T).GetField(texture) != null) typeof(T).GetField(texture).SetValue(script, made);
+			System.Reflection.FieldInfo field = typeof(T).GetField(texture);
+			if (field != null) field.SetValue(script, made);
 		}
 		return script;
 	}
@@ -56,14 +57,15 @@ public static class Scenes
 	static void MainMenu()
 	{
 		GameObject manager = Obj("GameManager");
-		manager.AddComponent<GameManager>().loading = Blank("loading");
+		GameManager game = manager.AddComponent<GameManager>();
+		game.loading = Blank("loading");
 		manager.AddComponent<SoundManager>();
 		manager.AddComponent<SoundController>();
 		AudioSource music = Obj("BGSound", manager.transform).AddComponent<AudioSource>();
 		music.clip = Resources.Load("SOUNDS/" + SOUND_CLIP.MENU_BG) as AudioClip;
 		music.loop = true;
 		music.Play();
-		manager.GetComponent<GameManager>().BGSoundTransform = music.transform;
+		game.BGSoundTransform = music.transform;
 		Obj("gameConfigs").AddComponent<gameConfigs>();
 		Obj("MainUIController").AddComponent<MainUIController>();
 		Tex("TEX_TITLE_BG", 0, 0, 1280, 800);
