@@ -34,6 +34,7 @@ public class GamePauseController : MonoBehaviour {
 								SoundManager.playReplaceSound (SOUND_CLIP.LEVEL_PAUSE, SOUND_CLIP.INGAME_BG, 0.5f);
 						}
 						Time.timeScale = 1;
+						SoundManager.playSound (SOUND_CLIP.BIKE_SOUND, InGameController.SharedInstance.transform, 0.4f, true);
 						if (!GameManager.SharedInstance.isMusicPause) {
 								SoundController.SharedInstance.playSound (2.0f);
 						}

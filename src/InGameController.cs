@@ -319,8 +319,7 @@ public class InGameController : MonoBehaviour {
 				if(GameManager.SharedInstance.isMusicPause == false)
 					SoundManager.playReplaceSound(SOUND_CLIP.INGAME_BG, SOUND_CLIP.LEVEL_PAUSE, 0.05f);
 
-				// The bike loop is stopped here, but only Start plays it, so nothing shown here
-				// restarts it on resume.
+				// The bike loop is stopped here; the pause panel's close plays it again.
 				SoundManager.stopSound (SOUND_CLIP.BIKE_SOUND, transform);
 
 				if(GameManager.SharedInstance.isMusicPause == false)

@@ -123,8 +123,7 @@ public class SettingsController : MonoBehaviour {
 				GameManager.SharedInstance.isMusicPause = false;
 				BTN_SOUND_ON.gameObject.SetActive (true);
 				BTN_SOUND_OFF.gameObject.SetActive (false);
-				// Music is restarted non-looping here, unlike playReplaceSound which loops.
-				SoundManager.playMusicSound(SOUND_CLIP.MENU_BG, GameManager.SharedInstance.BGSoundTransform, 1, false);
+				SoundManager.playMusicSound(SOUND_CLIP.MENU_BG, GameManager.SharedInstance.BGSoundTransform, 1, true);
 			} else {
 				GameManager.SharedInstance.isMusicPause = true;
 				BTN_SOUND_ON.gameObject.SetActive (false);

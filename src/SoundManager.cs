@@ -100,10 +100,8 @@ public class SoundManager : MonoBehaviour {
 		if(!audio.isPlaying) {
 			audio.clip = SharedInstance.SoundClip[(int)clipIndex] as AudioClip;
 			// Enum value 0 bypasses the listener volume, so setVolume(0) and pause muting do not
-			// affect its level.
-			if((int)clipIndex == 0) {
-				audio.ignoreListenerVolume = true;
-			}
+			// affect its level; other clips on the same source follow it again.
+			audio.ignoreListenerVolume = (int)clipIndex == 0;
 			audio.volume = volume; 
 			audio.Play();
 		}
@@ -140,9 +138,7 @@ public class SoundManager : MonoBehaviour {
 		}
 		if(!audio.isPlaying) {
 			audio.clip = SharedInstance.SoundClip[(int)clipIndex] as AudioClip;
-			if((int)clipIndex == 0) {
-				audio.ignoreListenerVolume = true;
-			}
+			audio.ignoreListenerVolume = (int)clipIndex == 0;
 			audio.volume = volume; 
 			audio.Play();
 		}
@@ -273,15 +269,15 @@ public class SoundManager : MonoBehaviour {
 	}
 	
 	public void PauseSound () {
-		// Pausing sets both pause and zero volume; ResumeSound forces volume back to 1 even if the
-		// user had sound turned off.
+		// Pausing sets both pause and zero volume; ResumeSound restores the volume that the sound
+		// mode sets.
 		AudioListener.pause = true;
 		setVolume(0);
 	}
 	
 	public void ResumeSound () {
 		AudioListener.pause = false;
-		setVolume(1);	
+		setVolume(soundON ? 1 : 0);	
 	}
 
 }

@@ -6,7 +6,7 @@ public class WindMillWheelRotate : MonoBehaviour {
   private void Start() { }
 
   private void Update() {
-    // Turns a fixed 6 * rotationsPerMinute degrees per frame, so the speed depends on frame rate.
-    transform.Rotate(0, 0, -6.0f * rotationsPerMinute);
+    // 6 * rotationsPerMinute degrees a second (360 degrees a turn, 60 seconds a minute).
+    transform.Rotate(0, 0, -6.0f * rotationsPerMinute * Time.deltaTime);
   }
 }

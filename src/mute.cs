@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Sits on the level's audio button; camer turns the listener volume up only while mute1 is false.
+/// Sits on the level's audio button, which switches mute1; camer turns the listener volume up only
+/// while mute1 is false.
 /// </summary>
 public class mute : MonoBehaviour {
 

@@ -38,7 +38,7 @@ public abstract class GameTest : IDisposable
 
 	void Launch()
 	{
-		camer.savePoint1 = camer.savePoint2 = false;
+		camer.savePoint1 = camer.savePoint2 = mute.mute1 = false;
 		Host.Start(prefs);
 	}
 

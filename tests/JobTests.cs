@@ -145,6 +145,8 @@ public class JobTests : GameTest
 		Assert.Equal(1, Logged("more games asked for"));
 
 		Tap(Close);
+		Assert.True(InGame.audio.isPlaying);
+		Assert.Equal("BIKE_SOUND", InGame.audio.clip.name);
 		Assert.True(Shown("btns"));
 		Assert.False(InGame.gamePause.activeSelf);
 		Assert.Equal(1, Time.timeScale);
@@ -236,6 +238,11 @@ public class JobTests : GameTest
 		Tap(OverlayAudio);
 		Assert.False(Shown("pauseScreen"));
 		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(0, AudioListener.volume);
+		Tap(PauseButton);
+		Tap(PauseRestart);
+		Tap(OverlayAudio);
+		Assert.Equal(1, AudioListener.volume);
 	}
 
 	[Fact]
@@ -292,6 +299,10 @@ public class JobTests : GameTest
 		SoundManager.SharedInstance.ResumeSound();
 		Assert.False(AudioListener.pause);
 		Assert.Equal(1, AudioListener.volume);
+		SoundManager.SharedInstance.setSoundMode(false);
+		SoundManager.SharedInstance.PauseSound();
+		SoundManager.SharedInstance.ResumeSound();
+		Assert.Equal(0, AudioListener.volume);
 	}
 
 	[Fact]
