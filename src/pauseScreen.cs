@@ -76,7 +76,7 @@ public class pauseScreen : MonoBehaviour {
 		if(audioBtn.GetScreenRect().Contains(position))
 		{
 			mute.mute1 = !mute.mute1;
-			AudioListener.volume = mute.mute1 ? 0 : 1;
+			SoundManager.setVolume(mute.mute1 ? 0 : 1);
 			if(!GameManager.SharedInstance.isMusicPause)
 			{
 				SoundController.SharedInstance.playSound(2);
